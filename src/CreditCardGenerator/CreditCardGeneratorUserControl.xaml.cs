@@ -22,8 +22,8 @@ namespace TestingTools.CreditCardGenerator
         private TestingToolsHtmlHelpWindow creditCardGeneratorHelpWindow;
 
         /// <summary>
-        /// Starts from the shared defaults; the default issuer is null, so the first Generate
-        /// passes a null issuer to the factory unless the user picks one.
+        /// Starts from the shared defaults; the default issuer is Any, so the first Generate lets
+        /// the factory pick an issuer at random unless the user picks one.
         /// </summary>
         private CreditCardIssuer _selectedIssuer = App.globalDefaultValuesProvider.CreditCardGenerator.CreditCardIssuer;
         public CreditCardIssuer SelectedIssuer

@@ -84,7 +84,7 @@ namespace TestingTools.ToolBox
         public class CreditCardDefaults
         {
             //Default creditCardIssuer
-            public CreditCardIssuer CreditCardIssuer { get; private set; } = null;
+            public CreditCardIssuer CreditCardIssuer { get; private set; } = CreditCardIssuer.Any;
             //Default Max Validity
             public int MaxValidity { get; private set; } = 5;
             //Default validNumber

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Linq;
+using TestingTools.Currency;
+using TestingTools.ToolBox;
+using Xunit;
+
+namespace TestingTools.Tests
+{
+    public class CurrencyConverterTests
+    {
+        private static readonly string RatesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "eurofxref-daily.xml");
+
+        [Fact]
+        public void LoadedRatesConvertAnAmountToEveryLoadedCurrency()
+        {
+            var converter = new CurrencyConverter();
+
+            Assert.True(converter.LoadCurrencyExchangeRates(RatesFile));
+            Assert.Equal("2026-12-11", converter.FxRatesDate);
+
+            var results = converter.ConvertToAllCurrencies(EcbCurrency.USD, 100M);
+
+            Assert.Equal(new[] { EcbCurrency.EUR, EcbCurrency.GBP, EcbCurrency.SEK, EcbCurrency.USD }, results.Select(r => r.Currency).ToArray());
+            Assert.Equal(new[] { 80M, 68M, 920M, 100M }, results.Select(r => r.Amount).ToArray());
+            Assert.Equal("CurrencyFlags/GBP.gif", results[1].Flag);
+            Assert.Equal("Pound sterling", results[1].ToolTip);
+        }
+
+        [Fact]
+        public void AmountIsRoundedToTwoDecimalsWhileExactAmountIsKept()
+        {
+            var converter = new CurrencyConverter();
+            converter.LoadCurrencyExchangeRates(RatesFile);
+
+            var sek = converter.ConvertToAllCurrencies(EcbCurrency.EUR, 0.123M).Single(r => r.Currency == EcbCurrency.SEK);
+
+            Assert.Equal(1.4145M, sek.ExactAmount);
+            Assert.Equal(1.41M, sek.Amount);
+        }
+
+        [Fact]
+        public void FailedLoadReportsFalseAndDropsEarlierRates()
+        {
+            var converter = new CurrencyConverter();
+            converter.LoadCurrencyExchangeRates(RatesFile);
+
+            Assert.False(converter.LoadCurrencyExchangeRates(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "missing.xml")));
+            Assert.Null(converter.FxRatesDate);
+            Assert.ThrowsAny<NullReferenceException>(() => converter.ConvertToAllCurrencies(EcbCurrency.EUR, 1M));
+        }
+    }
+}
