@@ -87,6 +87,13 @@ namespace TestingTools.PersonGenerator
         public string FullName { get; set; }
         #endregion
         #endregion
+
+        #region EmailAddress
+        /// <summary>
+        /// E-mail address made of the names, e.g. first.family@example.com
+        /// </summary>
+        public string EmailAddress { get; set; }
+        #endregion
         #endregion
         #region Nationality
         /// <summary>

@@ -85,6 +85,7 @@ namespace TestingTools.PersonGenerator
             person.FirstName = Pick((person.Gender == Gender.Female ? femaleFirstNames : maleFirstNames)[person.Nationality]);
             person.FamilyName = Pick(familyNames[person.Nationality]);
             person.FullName = string.Format("{0} {1}", person.FirstName, person.FamilyName);
+            person.EmailAddress = string.Format("{0}.{1}@example.com", person.FirstName, person.FamilyName).ToLowerInvariant();
             person.City = Pick(cities[person.Nationality]);
             person.Occupation = Pick(occupations);
             person.FavoriteColor = Color.FromRgb((byte)uniformRng.Next(0, 256), (byte)uniformRng.Next(0, 256), (byte)uniformRng.Next(0, 256));

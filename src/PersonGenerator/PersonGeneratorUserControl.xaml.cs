@@ -164,13 +164,15 @@ namespace TestingTools.PersonGenerator
 		public PersonGeneratorUserControl()
 		{
 			InitializeComponent();
+			this.personFactory = new PersonGeneratorFactory();
+			// GeneratedPersonHistory raises no change notice, so it must exist before DataContext
+			// is set, or the history ListBox stays bound to null.
+			this.GeneratedPersonHistory = new LimitedSizeCollection<Person>(defaultValuesProvider.PersonGenerator.GeneratedPersonHistoryMaxNumberOfItems);
 			// DataContext is the control itself, so the XAML bindings to SelectedGender,
 			// SelectedPerson, MinAgeIsValid and GeneratedPersonHistory resolve against these
 			// properties; setting it before the age text is filled lets the validity flags reach
 			// the Generate button on the first TextChanged.
 			this.DataContext = this;
-			this.personFactory = new PersonGeneratorFactory();
-			this.GeneratedPersonHistory = new LimitedSizeCollection<Person>(defaultValuesProvider.PersonGenerator.GeneratedPersonHistoryMaxNumberOfItems);
 			// Filling the age text boxes raises their TextChanged handlers, which is what sets
 			// MinAge, MaxAge and both validity flags; without this call they stay at 0 and false,
 			// and the Generate button stays disabled.
