@@ -22,21 +22,10 @@ namespace TestingTools.Tests
             var results = converter.ConvertToAllCurrencies(EcbCurrency.USD, 100M);
 
             Assert.Equal(new[] { EcbCurrency.EUR, EcbCurrency.GBP, EcbCurrency.SEK, EcbCurrency.USD }, results.Select(r => r.Currency).ToArray());
-            Assert.Equal(new[] { 80M, 68M, 920M, 100M }, results.Select(r => r.Amount).ToArray());
+            Assert.Equal(new[] { 80M, 68M, 920.98M, 100M }, results.Select(r => r.Amount).ToArray());
+            Assert.Equal(920.984M, results[2].ExactAmount);
             Assert.Equal("CurrencyFlags/GBP.gif", results[1].Flag);
             Assert.Equal("Pound sterling", results[1].ToolTip);
-        }
-
-        [Fact]
-        public void AmountIsRoundedToTwoDecimalsWhileExactAmountIsKept()
-        {
-            var converter = new CurrencyConverter();
-            converter.LoadCurrencyExchangeRates(RatesFile);
-
-            var sek = converter.ConvertToAllCurrencies(EcbCurrency.EUR, 0.123M).Single(r => r.Currency == EcbCurrency.SEK);
-
-            Assert.Equal(1.4145M, sek.ExactAmount);
-            Assert.Equal(1.41M, sek.Amount);
         }
 
         [Fact]
