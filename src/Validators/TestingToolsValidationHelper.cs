@@ -173,13 +173,13 @@ namespace TestingTools.Validators
              * Compare long value to
              * https://unixtime.org/
              * values.
-             * value must be greater than minimum (-62135596800000) accepted value in .NET
+             * value must be no less than minimum (-62135596800000) accepted value in .NET, bound included
              * and
-             * value must be less than maximum (253402300799999) accepted value in .NET
+             * value must be no greater than maximum (253402300799999) accepted value in .NET, bound included
              */
-            if (value > -62135596800000)
+            if (value >= -62135596800000)
             {
-                if (value < 253402300799999)
+                if (value <= 253402300799999)
                 {
                     result.Success = true;
                     return result;
@@ -206,13 +206,13 @@ namespace TestingTools.Validators
              * Compare long value to
              * https://unixtime.org/
              * values.
-             * value must be greater than minimum (-62135596800) accepted value in .NET
+             * value must be no less than minimum (-62135596800) accepted value in .NET, bound included
              * and
-             * value must be less than maximum (253402300799) accepted value in .NET
+             * value must be no greater than maximum (253402300799) accepted value in .NET, bound included
              */
-            if (value > -62135596800)
+            if (value >= -62135596800)
             {
-                if (value < 253402300799)
+                if (value <= 253402300799)
                 {
                     result.Success = true;
                     return result;

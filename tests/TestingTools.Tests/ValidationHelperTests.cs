@@ -54,5 +54,19 @@ namespace TestingTools.Tests
             Assert.True(helper.ValidateIntAsMilliseconds(999).Success);
             Assert.Equal("Milliseconds needs to be in the range 0-999", helper.ValidateIntAsMilliseconds(1000).ErrorMessage);
         }
+
+        [Fact]
+        public void UnixTimeBoundsAreIncludedInSecondsAndMilliseconds()
+        {
+            Assert.True(helper.ValidateLongAsUnixTime(-62135596800, false).Success);
+            Assert.True(helper.ValidateLongAsUnixTime(253402300799, false).Success);
+            Assert.False(helper.ValidateLongAsUnixTime(-62135596801, false).Success);
+            Assert.False(helper.ValidateLongAsUnixTime(253402300800, false).Success);
+
+            Assert.True(helper.ValidateLongAsUnixTime(-62135596800000, true).Success);
+            Assert.True(helper.ValidateLongAsUnixTime(253402300799999, true).Success);
+            Assert.False(helper.ValidateLongAsUnixTime(-62135596800001, true).Success);
+            Assert.False(helper.ValidateLongAsUnixTime(253402300800000, true).Success);
+        }
     }
 }
