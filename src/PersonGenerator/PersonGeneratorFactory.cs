@@ -68,7 +68,8 @@ namespace TestingTools.PersonGenerator
         /// Generates a random <see cref="Person"/>.
         /// </summary>
         /// <param name="gender">Gender, or Any to pick one at random</param>
-        /// <param name="ageRange">Ages to pick from, both ends included, in either order</param>
+        /// <param name="ageRange">Ages to pick from, both ends included, in either order; ends outside
+        /// the default MinAge..MaxAge (0..100) are taken as those bounds</param>
         /// <param name="nationality">Nationality, or Any to pick one at random</param>
         /// <param name="distributionType">How the age is drawn from <paramref name="ageRange"/></param>
         public Person GetRandomPerson(Gender gender, Range<int> ageRange, Nationality nationality, RandomDistributionType distributionType)
@@ -115,11 +116,14 @@ namespace TestingTools.PersonGenerator
         /// <summary>
         /// Uniform: every age of the range equally likely. Weighted: an age weighs one more for
         /// each year it lies from the nearer end, so the middle of the range is the likeliest.
+        /// Both ends, once ordered, are kept within the default MinAge..MaxAge, so -5..-5 gives 0
+        /// and 150..200 gives 100.
         /// </summary>
         private int GetRandomAge(Range<int> ageRange, RandomDistributionType distributionType)
         {
-            int minAge = Math.Min(ageRange.Minimum, ageRange.Maximum);
-            int maxAge = Math.Max(ageRange.Minimum, ageRange.Maximum);
+            var defaults = App.globalDefaultValuesProvider.PersonGenerator;
+            int minAge = Math.Max(defaults.MinAge, Math.Min(defaults.MaxAge, Math.Min(ageRange.Minimum, ageRange.Maximum)));
+            int maxAge = Math.Max(defaults.MinAge, Math.Min(defaults.MaxAge, Math.Max(ageRange.Minimum, ageRange.Maximum)));
 
             if (distributionType == RandomDistributionType.Weighted)
             {
