@@ -97,14 +97,16 @@ namespace TestingTools.Currency
 		/// <summary>
 		/// Converts the <paramref name="amount"/> of <paramref name="baseCurrency"/> to all other ECB currencies.
 		/// </summary>
-		/// <returns><see cref="ObservableCollection{T}"/> of <see cref="CurrencyConversionPresentationResult"/>s</returns>
+		/// <returns><see cref="ObservableCollection{T}"/> of <see cref="CurrencyConversionPresentationResult"/>s, empty when no rate is loaded for <paramref name="baseCurrency"/></returns>
 		public ObservableCollection<CurrencyConversionPresentationResult> ConvertToAllCurrencies(EcbCurrency baseCurrency, decimal amount)
 		{
 			ObservableCollection<CurrencyConversionPresentationResult> result = new ObservableCollection<CurrencyConversionPresentationResult>();
 			decimal baseCurrencyRate;
-			// If the rates are not loaded, FxRates is null and this throws. If the base currency
-			// is unknown, the rate stays 0 and the next division throws DivideByZeroException.
-			FxRates.TryGetValue(baseCurrency.ToString(), out baseCurrencyRate);
+			// Without loaded rates, or without a rate for the base currency, the result stays empty.
+			if (FxRates == null || !FxRates.TryGetValue(baseCurrency.ToString(), out baseCurrencyRate))
+			{
+				return result;
+			}
 			// Example: 100 USD at a rate of 1.25 is 80 EUR; at a GBP rate of 0.85 this gives 68
 			// GBP.
 			decimal baseAmountInEuros = amount / baseCurrencyRate; // normalize to euros

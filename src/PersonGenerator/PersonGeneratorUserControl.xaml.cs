@@ -437,9 +437,12 @@ namespace TestingTools.PersonGenerator
 		/// <param name="e">Mouse Button Event Arguments</param>
 		private void LabelFullNameSelect_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
 		{
-			// SelectedPerson is null after a reset or before the first generation, so this handler
-			// then needs a person to exist.
-			clipboard.PlaceInClipboard(SelectedPerson.FullName);
+			// SelectedPerson is null after a reset or before the first generation; there is then
+			// nothing to copy.
+			if (SelectedPerson != null)
+			{
+				clipboard.PlaceInClipboard(SelectedPerson.FullName);
+			}
 		}
 
 		/// <summary>

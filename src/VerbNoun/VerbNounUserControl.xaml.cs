@@ -207,7 +207,7 @@ namespace TestingTools.VerbNoun
                     if (listBoxSelectedIndex - 1 < 0)
                     {
                         ListBoxVerbList.SelectedIndex = 0;
-                    } else if(listBoxSelectedIndex - 1 > ListBoxVerbList.Items.Count)
+                    } else if(listBoxSelectedIndex - 1 >= ListBoxVerbList.Items.Count)
                     {
                         ListBoxVerbList.SelectedIndex = ListBoxVerbList.Items.Count - 1;
                     }
@@ -215,7 +215,7 @@ namespace TestingTools.VerbNoun
                     {
                         ListBoxVerbList.SelectedIndex = listBoxSelectedIndex - 1;
                     }
-                    ListBoxVerbList.SelectedItem = ListBoxVerbList.SelectedIndex;
+                    ListBoxVerbList.SelectedItem = ListBoxVerbList.Items[ListBoxVerbList.SelectedIndex];
                     // Forces container generation so ContainerFromItem returns the list item that
                     // should get keyboard focus.
                     ListBoxVerbList.UpdateLayout();
@@ -280,7 +280,7 @@ namespace TestingTools.VerbNoun
                     {
                         ListBoxNounList.SelectedIndex = 0;
                     }
-                    else if (listBoxSelectedIndex - 1 > ListBoxNounList.Items.Count)
+                    else if (listBoxSelectedIndex - 1 >= ListBoxNounList.Items.Count)
                     {
                         ListBoxNounList.SelectedIndex = ListBoxNounList.Items.Count - 1;
                     }
@@ -288,7 +288,7 @@ namespace TestingTools.VerbNoun
                     {
                         ListBoxNounList.SelectedIndex = listBoxSelectedIndex - 1;
                     }
-                    ListBoxNounList.SelectedItem = ListBoxNounList.SelectedIndex;
+                    ListBoxNounList.SelectedItem = ListBoxNounList.Items[ListBoxNounList.SelectedIndex];
                     ListBoxNounList.UpdateLayout();
                     ((ListBoxItem)ListBoxNounList.ItemContainerGenerator.ContainerFromItem(ListBoxNounList.SelectedItem)).Focus();
                 }
@@ -306,9 +306,9 @@ namespace TestingTools.VerbNoun
         private void ListBoxActionsList_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             // Preview is used so Return and Space toggle the selected action before the list or
-            // its checkbox handle the key; Handled stops a second toggle. This expects an item to
-            // be selected.
-            if (e.Key == Key.Return || e.Key == Key.Space)
+            // its checkbox handle the key; Handled stops a second toggle. With no item selected
+            // the key is left to the list.
+            if ((e.Key == Key.Return || e.Key == Key.Space) && ListBoxActionsList.SelectedItem != null)
             {
                 ((VerbNounAction)ListBoxActionsList.SelectedItem).ToggleHasBeenExecuted();
                 e.Handled = true;
@@ -480,11 +480,15 @@ namespace TestingTools.VerbNoun
                     AdvancedActionList.Add(new VerbNounAction(currentVerb, currentNoun));
                 }
             }
-            // Selects and focuses the first action so Space and Return toggle it straight away.
-            ListBoxActionsList.SelectedIndex = 0;
-            ListBoxActionsList.SelectedItem = ListBoxActionsList.SelectedIndex;
-            ListBoxActionsList.UpdateLayout();
-            ((ListBoxItem)ListBoxActionsList.ItemContainerGenerator.ContainerFromItem(ListBoxActionsList.SelectedItem)).Focus();
+            // Selects and focuses the first action so Space and Return toggle it straight away;
+            // an empty list has nothing to select.
+            if (AdvancedActionList.Count > 0)
+            {
+                ListBoxActionsList.SelectedIndex = 0;
+                ListBoxActionsList.SelectedItem = ListBoxActionsList.Items[ListBoxActionsList.SelectedIndex];
+                ListBoxActionsList.UpdateLayout();
+                ((ListBoxItem)ListBoxActionsList.ItemContainerGenerator.ContainerFromItem(ListBoxActionsList.SelectedItem)).Focus();
+            }
         }
 
         /// <summary>

@@ -29,14 +29,16 @@ namespace TestingTools.Tests
         }
 
         [Fact]
-        public void FailedLoadReportsFalseAndDropsEarlierRates()
+        public void MissingRatesGiveNoResultsAndFailedLoadDropsEarlierRates()
         {
             var converter = new CurrencyConverter();
+            Assert.Empty(converter.ConvertToAllCurrencies(EcbCurrency.EUR, 1M));
             converter.LoadCurrencyExchangeRates(RatesFile);
+            Assert.Empty(converter.ConvertToAllCurrencies(EcbCurrency.JPY, 1M));
 
             Assert.False(converter.LoadCurrencyExchangeRates(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "missing.xml")));
             Assert.Null(converter.FxRatesDate);
-            Assert.ThrowsAny<NullReferenceException>(() => converter.ConvertToAllCurrencies(EcbCurrency.EUR, 1M));
+            Assert.Empty(converter.ConvertToAllCurrencies(EcbCurrency.EUR, 1M));
         }
     }
 }

@@ -644,9 +644,9 @@ namespace TestingTools.UserControls.Time
         /// </param>
         private void ButtonConvertCurrentTimeToUnixTime_Click(object sender, RoutedEventArgs e)
         {
-            // Uses local wall-clock time; if DateTimeIsUTC is checked, these local fields are then
-            // read as UTC during conversion.
-            DateTime now = DateTime.Now;
+            // Uses UTC time when DateTimeIsUTC is checked, local wall-clock time otherwise, so the
+            // fields match the kind they are read as during conversion.
+            DateTime now = DateTimeIsUTC ? DateTime.UtcNow : DateTime.Now;
             DateTimeDate = now.Date;
             DateTimeHours = now.Hour;
             DateTimeMinutes = now.Minute;
