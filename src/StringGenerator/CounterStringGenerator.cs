@@ -23,7 +23,7 @@ namespace TestingTools.StringGenerator
         /// <summary>
         /// The two most recent items are the two endpoints used for the first bisection.
         /// </summary>
-        private CounterStringItem lastCounterstring;
+        private CounterStringItem lastCounterString;
         private CounterStringItem nextToLastCounterString;
         private int numberOfGeneratedCounterStrings;
 
@@ -108,7 +108,7 @@ namespace TestingTools.StringGenerator
                 {   
                     // The first step bisects between the last two generated lengths; Bisection
                     // sorts them, so their order does not matter. For example 100 and 50 give 75.
-                    bisection = new Bisection(lastCounterstring.CounterStringLength, nextToLastCounterString.CounterStringLength);
+                    bisection = new Bisection(lastCounterString.CounterStringLength, nextToLastCounterString.CounterStringLength);
                     counterStringItem = GenerateCounterString(bisection.MiddleLimit, separator, "B" /*Bisection*/, false /*Do not clear previous bisection */);
                     // Stored so the next step narrows from this range and not from the latest
                     // items.
@@ -153,7 +153,7 @@ namespace TestingTools.StringGenerator
                 {
                     // The first step is the same for up and down; the direction only matters from
                     // the second step on.
-                    bisection = new Bisection(lastCounterstring.CounterStringLength, nextToLastCounterString.CounterStringLength);
+                    bisection = new Bisection(lastCounterString.CounterStringLength, nextToLastCounterString.CounterStringLength);
                     counterStringItem = GenerateCounterString(bisection.MiddleLimit, separator, "B" /*Bisection*/, false /*Do not clear previous bisection */);
                     previousBisection = bisection;  // Keep track
                 }
@@ -227,9 +227,9 @@ namespace TestingTools.StringGenerator
             numberOfGeneratedCounterStrings++;
 
             // Remove the item in front of nextToLastCounterString from history...
-            nextToLastCounterString = lastCounterstring;
+            nextToLastCounterString = lastCounterString;
             // ...and remember the new to 'lastCounterString' item
-            lastCounterstring = cs;
+            lastCounterString = cs;
 
             // Return the new counter string
             return cs;
@@ -238,13 +238,13 @@ namespace TestingTools.StringGenerator
         /// <summary>
         /// Get latest action history, representing validation of new values in this class
         /// </summary>
-        /// <param name="numberOfActionsToRetreive">
+        /// <param name="numberOfActionsToRetrieve">
         /// Number of latest actions to return
         /// </param>
         /// <returns>
         /// Latest retrieved action codes
         /// </returns>
-        private string GetLatestActionHistory(int numberOfActionsToRetreive)
+        private string GetLatestActionHistory(int numberOfActionsToRetrieve)
         {
             // An empty result makes CurrentValuesAreBisectable return false.
             string returnValue = "";
@@ -253,7 +253,7 @@ namespace TestingTools.StringGenerator
             {
                 return returnValue;
             }
-            int recordsToAssemble = numberOfActionsToRetreive;
+            int recordsToAssemble = numberOfActionsToRetrieve;
             int recordsInHistory = counterStringActionTypeHistory.Count;
 
             // Max records that can be asked for is currently present in history
@@ -278,7 +278,7 @@ namespace TestingTools.StringGenerator
             // The history is emptied but not replaced, so its configured size limit stays the
             // same.
             counterStringActionTypeHistory.Clear();
-            lastCounterstring = null;
+            lastCounterString = null;
             nextToLastCounterString = null;
             numberOfGeneratedCounterStrings = 0;
         }

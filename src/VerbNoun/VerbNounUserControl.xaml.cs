@@ -501,11 +501,11 @@ namespace TestingTools.VerbNoun
             while (n > 1)
             {
                 n--;
-                VerbNounAction tkb;
+                VerbNounAction swappedAction;
                 int k = rng.Next(n + 1);
-                tkb = AdvancedActionList[k];
+                swappedAction = AdvancedActionList[k];
                 AdvancedActionList[k] = AdvancedActionList[n];
-                AdvancedActionList[n] = tkb;
+                AdvancedActionList[n] = swappedAction;
             }
         }
 

@@ -372,7 +372,7 @@ namespace TestingTools.UserControls.Time
         private UIHelper uiHelper = App.globalUIHelper;
         private UnixTimeConverter unixTimeConverter = new UnixTimeConverter();
         private TestingToolsHtmlHelpWindow timeHelpWindow;
-        private bool UnixTimeIsValidLong;
+        private bool unixTimeIsValidLong;
         #endregion
 
         #region Constructors and event handler
@@ -500,7 +500,7 @@ namespace TestingTools.UserControls.Time
             {
                 // Records that the text is at least a valid long, separately from whether it is a
                 // valid Unix time; the check box handler needs this difference.
-                UnixTimeIsValidLong = true;
+                unixTimeIsValidLong = true;
                 TestingToolsValidationResult<long> validationResult;
 
                 // Millisecond validation only applies when the flag is set and the converter would
@@ -536,7 +536,7 @@ namespace TestingTools.UserControls.Time
             {
                 // A text that is not a long cannot become valid by toggling milliseconds, so the
                 // check box handler skips it.
-                UnixTimeIsValidLong = false;
+                unixTimeIsValidLong = false;
                 // Status message if parsing fails
                 applicationMainWindow.StatusMessage = parsingResult.ErrorMessage;
                 // parsingResult.Success is always false in this branch, so this marks the input as
@@ -571,7 +571,7 @@ namespace TestingTools.UserControls.Time
                     UnixTimeToConvertIsValid = validationResult.Success;
                 }
             }
-            else if(AssumeMilliseconds && UnixTimeIsValidLong)
+            else if(AssumeMilliseconds && unixTimeIsValidLong)
             {
                 // Only apply assume to milliseconds on values that are valid unix times in seconds. Validated longs that are outside the range of valid unix time in seconds, can be...
                 // ... but are not assumed to be really large seconds. Assuming ms values only applies to valid unix times in seconds

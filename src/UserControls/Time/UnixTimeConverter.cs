@@ -14,13 +14,13 @@ namespace TestingTools.UserControls.Time
         /// Converts the given unix timestamp either to millis or seconds to DateTime
         /// </summary>
         /// <param name="unixTime">The time to convert</param>
-        /// <param name="assumeMillliseconds">i.e. will it be interpreted as millis or seconds</param>
+        /// <param name="assumeMilliseconds">i.e. will it be interpreted as millis or seconds</param>
         /// <returns>The correct DateTime result representing the given unixTime</returns>
-        public TimeConversionResult ConvertUnixTimeToDateTime(long unixTime, bool assumeMillliseconds)
+        public TimeConversionResult ConvertUnixTimeToDateTime(long unixTime, bool assumeMilliseconds)
         {
             // Millisecond mode applies only when the value is out of range for seconds, so a small
             // value is still read as seconds even when millis are requested.
-            if (assumeMillliseconds && WouldBeInterpretedAsMillis(unixTime))
+            if (assumeMilliseconds && WouldBeInterpretedAsMillis(unixTime))
             {
                 return ConvertUnixTimeMilliSecondsToDateTime(unixTime);
             }
