@@ -211,8 +211,8 @@ namespace TestingTools.CreditCardGenerator
         {
             // Next(1, 11) gives a validity between 1 and 10 years.
             int maxValidity = rng.Next(1, 11);
-            bool validNumber = (rng.NextDouble() >= 0.5) ? true : false;
-            bool validExpiry = (rng.NextDouble() >= 0.5) ? true : false;
+            bool validNumber = rng.NextDouble() >= 0.5;
+            bool validExpiry = rng.NextDouble() >= 0.5;
             return GenerateCreditCard(CreditCardIssuer.Any, maxValidity, validNumber, validExpiry);
         }
 
@@ -233,7 +233,7 @@ namespace TestingTools.CreditCardGenerator
 
             if (validNumber)
             {
-                return (cardNumber += computedCheckDigit);
+                return cardNumber + computedCheckDigit;
             }
 
             // Generate random check digit ...

@@ -253,11 +253,10 @@ namespace TestingTools.StringGenerator
             {
                 return returnValue;
             }
-            int recordsToAssemble = numberOfActionsToRetrieve;
             int recordsInHistory = counterStringActionTypeHistory.Count;
 
             // Max records that can be asked for is currently present in history
-            int itemsToReturn = recordsInHistory < recordsToAssemble ? recordsInHistory : recordsToAssemble;
+            int itemsToReturn = recordsInHistory < numberOfActionsToRetrieve ? recordsInHistory : numberOfActionsToRetrieve;
 
             for (int i = 0; i < itemsToReturn; i++)
             {

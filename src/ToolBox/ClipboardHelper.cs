@@ -18,9 +18,8 @@ namespace TestingTools.ToolBox
                 // COMException, which is swallowed so that the copy is simply skipped.
                 System.Windows.Clipboard.SetText(text);
             }
-            catch (COMException ex)
+            catch (COMException)
             {
-                var errorCode = ex.ErrorCode;
             }
         }
     }

@@ -52,8 +52,7 @@ namespace TestingTools.UserControls.Time
         {
             // Throws ArgumentOutOfRangeException for values outside DateTime's range.
             DateTime convertedDateTime = DateTimeOffset.FromUnixTimeSeconds(unixTime).UtcDateTime;
-            var result = new TimeConversionResult(unixTime, false, convertedDateTime); //presume utc format
-            return result;
+            return new TimeConversionResult(unixTime, false, convertedDateTime); //presume utc format
         }
 
         /// <summary>
@@ -64,8 +63,7 @@ namespace TestingTools.UserControls.Time
         private TimeConversionResult ConvertUnixTimeMilliSecondsToDateTime(long unixTime)
         {
             DateTime convertedDateTime = DateTimeOffset.FromUnixTimeMilliseconds(unixTime).UtcDateTime;
-            var result = new TimeConversionResult(unixTime, true, convertedDateTime); //presume utc format
-            return result;
+            return new TimeConversionResult(unixTime, true, convertedDateTime); //presume utc format
         }
 
         /// <summary>
@@ -77,8 +75,7 @@ namespace TestingTools.UserControls.Time
         {
             // The DateTimeOffset constructor treats an Unspecified kind as local time, so the
             // date's kind changes the resulting timestamp.
-            var result = new TimeConversionResult(new DateTimeOffset(dateTime).ToUnixTimeSeconds(), false, dateTime);
-            return result;
+            return new TimeConversionResult(new DateTimeOffset(dateTime).ToUnixTimeSeconds(), false, dateTime);
         }
 
         /// <summary>
@@ -88,8 +85,7 @@ namespace TestingTools.UserControls.Time
         /// <returns>A new TimeConversionResult containing the result</returns>
         public TimeConversionResult ConvertDateTimeToUnixTimeMilliseconds(DateTime dateTime)
         {
-            var result = new TimeConversionResult(new DateTimeOffset(dateTime).ToUnixTimeMilliseconds(), true, dateTime);
-            return result;
+            return new TimeConversionResult(new DateTimeOffset(dateTime).ToUnixTimeMilliseconds(), true, dateTime);
         }
         #endregion
 
