@@ -210,10 +210,9 @@ namespace TestingTools.StringGenerator
             // Generate counter string
             while (generatedCounterString.Length < length)
             {
-                // Each number gives the position of the separator placed after it, counting back
-                // from the end. For length 10 with "*" this builds "*3*5*7*10*" and the trim below
-                // gives "*3*5*7*10*" minus its first part, i.e. "3*5*7*10*"... written from the
-                // end backwards.
+                // Each number gives the position of the separator placed after it, and the string
+                // is built from the end backwards. For length 10 with "*" this builds
+                // "1*3*5*7*10*", and the trim below keeps its last 10 characters, "*3*5*7*10*".
                 generatedCounterString = (length - generatedCounterString.Length) + separator + generatedCounterString;
             }
 
